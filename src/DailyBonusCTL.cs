@@ -11,7 +11,7 @@ public class DailyBonusCTL : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_num = 0;
-		_lastGiftDateTime = DateTime.Parse (PlayerPrefs.GetString ("LastDay"));
+		_lastGiftDateTime = DateTime.Parse (PlayerPrefs.GetString ("LastDay", DateTime.MinValue.ToLongDateString ()));
 		if (DateTime.Now.AddDays(-1).Date == _lastGiftDateTime.Date) {
 			Debug.Log("1");
 			

@@ -7,8 +7,8 @@ public class TutorialCTL : MonoBehaviour {
 
     public Sprite _color1,_colorDefault;
 	
-	// Update is called once per frame
-	void Update () {
+	// Start the guide cells' blinking once
+	void Start () {
         _tutori();
 	}
     void _tutori()
