@@ -42,7 +42,7 @@ namespace UnityEngine
             {
                 if (components[i] is MonoBehaviour b && b && b.gameObject.activeInHierarchy)
                 {
-                    if (!b.awoken) { b.awoken = true; Send(b, "Awake"); }
+                    Wake(b);
                     if (!b.started && b.enabled) { b.started = true; Send(b, "Start"); }
                 }
             }
@@ -141,15 +141,17 @@ namespace UnityEngine
         {
             if (!go.activeInHierarchy) return;
             foreach (var c in go.components.ToArray())
-            {
-                if (c is MonoBehaviour b && !b.awoken)
-                {
-                    b.awoken = true;
-                    Send(b, "Awake");
-                }
-            }
+                if (c is MonoBehaviour b)
+                    Wake(b);
             foreach (var child in go.transform.children.ToArray())
                 Awaken(child.gameObject);
+        }
+
+        static void Wake(MonoBehaviour b)
+        {
+            if (b.awoken) return;
+            b.awoken = true;
+            Send(b, "Awake");
         }
 
         internal static void Send(MonoBehaviour target, string message)
