@@ -128,11 +128,17 @@ namespace UnityEngine
 
         internal static Component Add(GameObject go, Type type)
         {
+            var c = Create(go, type);
+            Awaken(go);
+            return c;
+        }
+
+        static Component Create(GameObject go, Type type)
+        {
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = go;
             go.components.Add(c);
             components.Add(c);
-            Awaken(go);
             return c;
         }
 
@@ -216,13 +222,7 @@ namespace UnityEngine
             to.offsetMin = from.offsetMin;
             to.offsetMax = from.offsetMax;
             for (int i = 1; i < source.components.Count; i++)
-            {
-                var c = (Component)Activator.CreateInstance(source.components[i].GetType(), true);
-                c.gameObject = go;
-                go.components.Add(c);
-                components.Add(c);
-                map[source.components[i]] = c;
-            }
+                map[source.components[i]] = Create(go, source.components[i].GetType());
             foreach (var child in from.children)
                 CopyTree(child.gameObject, map).transform.Attach(to);
             return go;
