@@ -536,7 +536,9 @@ public class CreteMap : MonoBehaviour
 
 			}
 		}
-		num++;
+		if (System.Array.IndexOf (_checkset, true) >= 0) {
+			num++;
+		}
 	}
 
 	IEnumerator change(int i,GameObject color,GameObject defaultcolor){

@@ -475,7 +475,10 @@ public class Hint : MonoBehaviour {
             }
 
         }
-        num++;
+        if (System.Array.IndexOf(_checkset, true) >= 0)
+        {
+            num++;
+        }
     }
 
     IEnumerator change(string i,Sprite color,Sprite defaultcolor)

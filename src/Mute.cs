@@ -5,7 +5,7 @@ using UnityEngine;
 public class Mute : MonoBehaviour
 {
     public static int _checkmute = 0;
-    private int _checkmute2;
+    private static int _checkmute2;
     public GameObject _volum;
     public GameObject _muteVolum;
     public GameObject _Music;

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Facebook.Unity;
 using UnityEngine;
 using Xunit;
@@ -27,6 +28,7 @@ public abstract class GameTest : IDisposable
         UnDestroy._hint = 10;
         DailyBonusCTL._num = 0;
         Mute._checkmute = 0;
+        typeof(Mute).GetField("_checkmute2", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 0);
         FB.IsInitialized = false;
     }
 

@@ -127,6 +127,16 @@ public class JobTests : GameTest
     }
 
     [Fact]
+    public void AHintPressedWithNoneLeftLeavesTheNextHintForTheFirstPiece()
+    {
+        PlayerPrefs.SetInt("Hint", 0);
+        UnDestroy._hint = 0;
+        StartLevel1();
+        Run("click hint", "click free-hint", "click hint", "wait 0.3");
+        Assert.Equal("red", Sprite("00"));
+    }
+
+    [Fact]
     public void AFreeHintComesAfterTheRewardedAd()
     {
         StartLevel1();
@@ -140,7 +150,7 @@ public class JobTests : GameTest
     {
         StartLevel1();
         Assert.DoesNotContain(log, line => line.Contains("Exception"));
-        Run("click daily");
+        Run("click daily-hint", "click daily");
         Assert.True(Find("take").activeSelf);
         Assert.False(Find("come-back").activeSelf);
         Run("click take");
@@ -181,7 +191,7 @@ public class JobTests : GameTest
         Assert.True(sound.mute);
         Assert.True(Find("sound-on").activeSelf);
         Assert.False(Find("sound-off").activeSelf);
-        Run("click sound");
+        Run("click levels", "click back", "click sound");
         Assert.False(sound.mute);
         log.Clear();
         Run("click music");
