@@ -191,7 +191,7 @@ public class JobTests : GameTest
         Assert.True(sound.mute);
         Assert.True(Find("sound-on").activeSelf);
         Assert.False(Find("sound-off").activeSelf);
-        Run("click levels", "click back", "click sound");
+        Run("click sound");
         Assert.False(sound.mute);
         log.Clear();
         Run("click music");
