@@ -13,7 +13,7 @@ public class BlockHexagon : MonoBehaviour
     public hexagon[] hexagons;
     public BlockHexagon[] _blockhexa;
     public GameObject _default;
-    Vector3 _startPositon;
+    Vector3 _startPosition;
     /// <summary>
     /// Number of hexagons whose _check against _default returns true; the piece fits only when this
     /// equals hexagons.Length.
@@ -30,16 +30,16 @@ public class BlockHexagon : MonoBehaviour
 
     public GameObject _hexablock;
     public Vector3[] _tran;
-    bool _ephec;
+    bool _effectPlayed;
 
     void Awake()
     {
-        _ephec = false;
+        _effectPlayed = false;
         _createBlock();
     }
     private void Start()
     {
-        _startPositon = gameObject.transform.position;
+        _startPosition = gameObject.transform.position;
     }
     void Update()
     {
@@ -95,7 +95,7 @@ public class BlockHexagon : MonoBehaviour
         if (_blockhexa.Length == 0 && _in == "y" && _check != hexagons.Length) 
         {
             _in = "n";
-            transform.position = _startPositon;
+            transform.position = _startPosition;
             GetComponent<RectTransform>().localScale = new Vector3(0.5f, 0.5f, 0.5f);
         }
         if (_blockhexa.Length == 0 && _in == "y" && _check == hexagons.Length) 
@@ -104,7 +104,7 @@ public class BlockHexagon : MonoBehaviour
             _in = "n";
         }
         // The piece has moved off its start, does not fully fit and overlaps nothing.
-        if (_check != hexagons.Length && _in == "n" && transform.position != _startPositon && _canset == 0)
+        if (_check != hexagons.Length && _in == "n" && transform.position != _startPosition && _canset == 0)
         {
             _changeSprite();
         }
@@ -125,14 +125,14 @@ public class BlockHexagon : MonoBehaviour
         if (_check != hexagons.Length && _in == "y" || _canset != 0 && _in == "y") // nomal
         {
             _in = "n";
-            iTween.MoveTo(gameObject, _startPositon, 0.3f);
+            iTween.MoveTo(gameObject, _startPosition, 0.3f);
             ResetAllHexagon();
             GetComponent<RectTransform>().localScale = new Vector3(0.5f, 0.5f, 0.5f);
         }
-        // _ephec keeps _effect to a single run even though this check repeats every frame.
-        if (setWin._yWin == 4 && !_ephec) // win
+        // _effectPlayed keeps _effect to a single run even though this check repeats every frame.
+        if (setWin._yWin == 4 && !_effectPlayed) // win
         {
-            _ephec = true;
+            _effectPlayed = true;
             _effect();
         }
     }

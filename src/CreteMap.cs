@@ -9,7 +9,7 @@ public class CreteMap : MonoBehaviour
 	public int _dong;
 	public int _cot;
 	public int _setRight,_setLeft,_setTop,_setBotton;
-	private hexagon abc;
+	private hexagon _cell;
 
 	public string[] _name2;
 
@@ -18,8 +18,8 @@ public class CreteMap : MonoBehaviour
 
 	public BlockHexagon[] _block;
 	public static bool _out;
-	int _coutWin =0;
-	int _cout2Win = 0;
+	int _countWin =0;
+	int _count2Win = 0;
 	public int _tong=0;
 	public GameObject _color1,_color2,_color3,_color4,_color5,_color6,_defaultColor;
 	public int[]  _block1,_block2,_block3,_block4,_block5,_block6;
@@ -87,11 +87,11 @@ public class CreteMap : MonoBehaviour
 					ypos = ypos - 0.5f;
 				}
 				xpos = xpos - _Xoffset/2;
-				abc = Instantiate(_nhex, new Vector2(xpos, ypos/_Yoffset),Quaternion.identity);
-				_hexa[i,n] = abc;
-				abc.transform.SetParent (transform);
-				abc.transform.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
-				abc.name = ""+i+n;
+				_cell = Instantiate(_nhex, new Vector2(xpos, ypos/_Yoffset),Quaternion.identity);
+				_hexa[i,n] = _cell;
+				_cell.transform.SetParent (transform);
+				_cell.transform.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
+				_cell.name = ""+i+n;
 			}
 		}
 		GetComponent<RectTransform> ().offsetMax = new Vector2 (-_setRight,-_setTop);
@@ -100,32 +100,32 @@ public class CreteMap : MonoBehaviour
 	}
 
 	void _checkWin(){
-		_coutWin = 0;
-		_cout2Win = 0;
+		_countWin = 0;
+		_count2Win = 0;
 		setWin._yWin = 0;
 
 		for (int i = 0; i < transform.childCount; i++) {
 			if (_checkYWin [i] == 1) {
-				_cout2Win += 1;
+				_count2Win += 1;
 			}
 			for (int n = 0; n < _block.Length; n++) {
 				for (int z = 0; z < _block [n].transform.childCount; z++) {
-					float _sqrLen = Vector2.Distance (transform.GetChild (i).transform.position, _block [n].transform.GetChild (z).transform.position);
-					if (_sqrLen < 0.3 & _out == true) {
-						_coutWin += 1;
+					float _distance = Vector2.Distance (transform.GetChild (i).transform.position, _block [n].transform.GetChild (z).transform.position);
+					if (_distance < 0.3 & _out == true) {
+						_countWin += 1;
 					} 
 
 				}
 			}
 		}
 
-		if (_coutWin == _tong && _cout2Win == _tong ) {
+		if (_countWin == _tong && _count2Win == _tong ) {
 			setWin._yWin = 4;
 			GetComponent<CreteMap> ().enabled = false;
 		} 
 	}
 
-	void _test(){
+	void _measureDistances(){
 		for (int n = 0; n < _block.Length; n++) {
 			_dis [n] = Vector2.Distance (transform.GetChild (_check [n]).transform.position, _block [n].transform.GetChild (0).transform.position);
 		}
@@ -133,7 +133,7 @@ public class CreteMap : MonoBehaviour
 
 	public void _hint(){
 		UnDestroy._instance._Click ();
-		_test ();
+		_measureDistances ();
 		if (UnDestroy._hint > 0) {
 			if (num == 1) {
 				if (_block.Length == 2) {

@@ -44,7 +44,7 @@ public class Hint : MonoBehaviour {
         }
     }
 
-    void _test()
+    void _measureDistances()
     {
         for (int i = 0; i < _block.Length; i++)
         {
@@ -53,7 +53,7 @@ public class Hint : MonoBehaviour {
     }
     public void _hint()
     {
-         _test();
+         _measureDistances();
         if (DailyBonusCTL._num>0 )
         {
             if (num == 1)

@@ -78,7 +78,7 @@ public class Mute : MonoBehaviour
         ShowAdmob.Instance.ShowInterstitial();
         _pnl.transform.position = new Vector3(0f, 0f, 0f);
         iTween.MoveTo(_panel, new Vector3(0f, 5f, 0f), 0.7f);
-        StartCoroutine(_abc());
+        StartCoroutine(_settlePanelOptionMenu());
 
     }
     public void _hidePanelOptionMenu()
@@ -92,7 +92,7 @@ public class Mute : MonoBehaviour
     {
         _panelExit.transform.position = new Vector3(0f, 0f, 0f);
         iTween.MoveTo(_pnlExit, new Vector3(0f, 2f, 0f), 0.5f);
-        StartCoroutine(_abb());
+        StartCoroutine(_settlePanelExit());
     }
     public void _hidePanelExit()
     {
@@ -105,12 +105,12 @@ public class Mute : MonoBehaviour
     {
         Application.OpenURL("https://www.facebook.com/examplestudio");
     }
-    IEnumerator _abc()
+    IEnumerator _settlePanelOptionMenu()
     {
         yield return new WaitForSeconds(0.2f);
         iTween.MoveTo(_panel, new Vector3(0f, 1f, 0f), 1.7f);
     }
-    IEnumerator _abb()
+    IEnumerator _settlePanelExit()
     {
         yield return new WaitForSeconds(0.2f);
         iTween.MoveTo(_pnlExit, new Vector3(0f, 0f, 0f), 1.5f);

@@ -1,8 +1,8 @@
 /*
  * A draggable hexagon piece that measures its distance to each child of a board object and then
  * either snaps onto a free slot and recolours it or tweens back to its starting point. _check
- * stores the matched child index in y, so it must run before _setPositon and _changeSprite; y is 0
- * until a match. Snapping sets that index in the static CreteMap._checkYWin array.
+ * stores the matched child index in _slot, so it must run before _setPositon and _changeSprite;
+ * _slot is 0 until a match. Snapping sets that index in the static CreteMap._checkYWin array.
  */
 using UnityEngine;
 
@@ -15,7 +15,7 @@ public class hexagon : MonoBehaviour
     Vector2 _testPosition;
     public Sprite _defaultColor;
     public Sprite _colorChange;
-    int y, n;
+    int _slot, n;
     void Start()
     {
         _startPosition = transform.localPosition;
@@ -34,7 +34,7 @@ public class hexagon : MonoBehaviour
             _distance[i] = Vector2.Distance(transform.position, _df.transform.GetChild(i).transform.position);
             if (_distance[i] < 0.3 && _df.transform.GetChild(i).name != "un" )
             {
-                y = i;
+                _slot = i;
                 return true;
             }
         }
@@ -60,15 +60,15 @@ public class hexagon : MonoBehaviour
 
     public void _setPositon( GameObject _df)
     {
-        transform.position = _df.transform.GetChild(y).transform.position;
-        CreteMap._checkYWin[y] = 1;
+        transform.position = _df.transform.GetChild(_slot).transform.position;
+        CreteMap._checkYWin[_slot] = 1;
     }
 
     public void _changeSprite (GameObject _df)
     {
-        if (_df.transform.GetChild(y).name != "un")
+        if (_df.transform.GetChild(_slot).name != "un")
         {
-            _df.transform.GetChild(y).gameObject.GetComponent<UnityEngine.UI.Image>().sprite = _colorChange;
+            _df.transform.GetChild(_slot).gameObject.GetComponent<UnityEngine.UI.Image>().sprite = _colorChange;
         }
     }
 
