@@ -90,7 +90,7 @@ public class CreteMap : MonoBehaviour
 				_cell = Instantiate(_nhex, new Vector2(xpos, ypos/_Yoffset),Quaternion.identity);
 				_hexa[i,n] = _cell;
 				_cell.transform.SetParent (transform);
-				_cell.transform.GetComponent<RectTransform>().localScale = new Vector3(1,1,1);
+				_cell.transform.GetComponent<RectTransform>().localScale = Vector3.one;
 				_cell.name = ""+i+n;
 			}
 		}

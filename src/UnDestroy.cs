@@ -59,18 +59,15 @@ public class UnDestroy : MonoBehaviour {
     }
     public int _getNumOfHint()
     {
-        int num = PlayerPrefs.GetInt(_numOfHint, 10);
-        return num;
+        return PlayerPrefs.GetInt(_numOfHint, 10);
     }
-    public void _setLevel(int _num)
+    public void _setLevel(int level)
     {
-        PlayerPrefs.SetInt(_level, _num);
+        PlayerPrefs.SetInt(_level, level);
     }
     public int _getLevel()
     {
-        int num;
-        num = PlayerPrefs.GetInt(_level, 1);
-        return num;
+        return PlayerPrefs.GetInt(_level, 1);
     }
 
 
