@@ -31,7 +31,7 @@ public class CreteMap : MonoBehaviour
 	public Text _txt;
 	float[] _dis;
 	bool[] _checkset;
-	int num=1;
+	int _stage=1;
 	void Start()
 	{    
 		_instance = this;
@@ -49,8 +49,8 @@ public class CreteMap : MonoBehaviour
 	{
 		_checkWin ();
 
-		if (_tong != 2 && num >=3) {
-			num = 2;
+		if (_tong != 2 && _stage >=3) {
+			_stage = 2;
 		}
 
 		if (UnDestroy._hint <= 0) {
@@ -135,7 +135,7 @@ public class CreteMap : MonoBehaviour
 		UnDestroy._instance._Click ();
 		_measureDistances ();
 		if (UnDestroy._hint > 0) {
-			if (num == 1) {
+			if (_stage == 1) {
 				if (_block.Length == 2) {
 					if (_dis [0] > 0.3 & _checkset[0] ==false  ) {
 
@@ -351,7 +351,7 @@ public class CreteMap : MonoBehaviour
 				}
 
 
-			} else if (num == 2) {
+			} else if (_stage == 2) {
 				if (_block.Length == 2) {
 					if (_checkset [0] == false & _dis [0] > 0.3 & _checkset [1] == true) {
 
@@ -537,7 +537,7 @@ public class CreteMap : MonoBehaviour
 			}
 		}
 		if (System.Array.IndexOf (_checkset, true) >= 0) {
-			num++;
+			_stage++;
 		}
 	}
 

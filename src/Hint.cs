@@ -14,7 +14,7 @@ public class Hint : MonoBehaviour {
     public string[] _check;
     private float[] _dis;
     private bool[] _checkset;
-    private int num = 1;
+    private int _stage = 1;
 
     // Use this for initialization
     void Start () {
@@ -29,9 +29,9 @@ public class Hint : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if(num >= 3)
+        if(_stage >= 3)
         {
-            num = 2;
+            _stage = 2;
         }
         if(DailyBonusCTL._num <= 0)
         {
@@ -56,7 +56,7 @@ public class Hint : MonoBehaviour {
          _measureDistances();
         if (DailyBonusCTL._num>0 )
         {
-            if (num == 1)
+            if (_stage == 1)
             {
                 if (_block.Length == 2)
                 {
@@ -254,7 +254,7 @@ public class Hint : MonoBehaviour {
                     }
                 }
             }
-            else if (num == 2)
+            else if (_stage == 2)
             {
                 if (_block.Length == 2)
                 {
@@ -477,7 +477,7 @@ public class Hint : MonoBehaviour {
         }
         if (System.Array.IndexOf(_checkset, true) >= 0)
         {
-            num++;
+            _stage++;
         }
     }
 
